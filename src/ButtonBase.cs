@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ButtonBase : MonoBehaviour {
+
+    void Start() {
+        this.start();
+    }
+
+    protected virtual void start() { }
+
+    public virtual void Down() {
+        MKAudioManager.Instance.PlayButton();
+    }
+}

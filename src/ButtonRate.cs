@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonRate : ButtonBase {
+
+    public override void Down() {
+        base.Down();
+        Mediator.Instance.RateDown();
+    }
+}
