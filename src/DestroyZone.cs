@@ -11,7 +11,7 @@ public class DestroyZone : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        Init();
     }
 
     public void Init()

@@ -152,7 +152,7 @@ public class MKMathf
 {
     /// Расстояние от точки до отрезка
     public static float getDistancePointToSegment   (Vector3 aPoint, Vector3 aSegment01, Vector3 aSegment02) {
-        var direction = aSegment01 - aSegment02;
+        var direction = aSegment02 - aSegment01;
         var offset = aPoint - aSegment01;
         var dot = offset.x*direction.x + offset.y*direction.y + offset.z*direction.z;
 

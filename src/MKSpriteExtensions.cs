@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// Дополнительные методы для Sprite
-public class MKSpriteExtensions
+public static class MKSpriteExtensions
 {
     /// Получить размер изображения спрайта в unit
     public static Vector2   GetSpriteSizeUintWithScale      (SpriteRenderer i_SpriteRenderer) {
@@ -10,7 +10,7 @@ public class MKSpriteExtensions
     }
 
     /// Получить размер изображения спрайта в unit
-    public static Vector2   GetSpriteSizeUint               (SpriteRenderer i_SpriteRenderer) {
+    public static Vector2   GetSpriteSizeUint               (this SpriteRenderer i_SpriteRenderer) {
         return GetSpriteSizeUint(i_SpriteRenderer.sprite);
     }
 

@@ -22,7 +22,7 @@ public static class MKTransformExtensions
 
     /// Remove all childs
     /// I transform.
-    public static void          RemoveAllChild              (Transform i_Transform) {
+    public static void          RemoveAllChild              (this Transform i_Transform) {
         // DestroyImmediate removes each child at once, so index 0 is taken until none remain.
         // Destroy in play mode is deferred, so the children stay in place while indexed by i.
         if (!Application.isPlaying){

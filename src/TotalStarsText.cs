@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using UnityEngine.Purchasing;
 
 public class TotalStarsText : MonoBehaviour
 {

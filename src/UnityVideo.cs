@@ -38,10 +38,10 @@ public class UnityVideo
         Advertisement.Initialize(m_GameId);
     }
 
-    public void ShowReward(System.Action<string> i_RewardVideoSuccess, System.Action i_RewardVideoStart = null, System.Action i_RewardVideoEnd = null)
+    public void ShowRewardVideo(System.Action<string> i_RewardVideoSuccess, System.Action i_RewardVideoStart = null, System.Action i_RewardVideoEnd = null)
     {
         if (IsRewardVideoAvailable() == true) {
-            // A second ShowReward before the result arrives replaces these callbacks.
+            // A second ShowRewardVideo before the result arrives replaces these callbacks.
             m_RewardVideoSuccess = i_RewardVideoSuccess;
             m_RewardVideoEnd = i_RewardVideoEnd;
 
@@ -52,7 +52,7 @@ public class UnityVideo
             i_RewardVideoStart.InvokeSafe();
 
             // The editor shows no ad. It reports Finished at once, so the reward and end callbacks
-            // run before ShowReward returns.
+            // run before ShowRewardVideo returns.
             if (UnityEngine.Application.isEditor == true) {
                 HandleShowResult(ShowResult.Finished);
             }

@@ -1,0 +1,22 @@
+// Stand-in for DOTween's (DG.Tweening) enums Ease, LoopType and RotateMode: the members that the game names.
+namespace DG.Tweening
+{
+    public enum Ease
+    {
+        Linear,
+        OutQuad,
+        InOutSine
+    }
+
+    public enum LoopType
+    {
+        Restart,
+        Yoyo,
+        Incremental
+    }
+
+    public enum RotateMode
+    {
+        FastBeyond360
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for UnityEngine's Application: always playing, not the editor unless set; opening an
+// address writes "open <url>" to standard output.
+using System;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        public static bool isPlaying
+        {
+            get { return true; }
+        }
+
+        // The setter is the stand-in's own (Unity's has none): a test sets it to reach editor-only code.
+        public static bool isEditor { get; set; }
+
+        public static void OpenURL(string i_Url)
+        {
+            Console.Out.WriteLine("open " + i_Url);
+        }
+    }
+}

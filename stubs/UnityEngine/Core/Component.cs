@@ -1,0 +1,73 @@
+// Stand-in for UnityEngine's Component and Behaviour: what is attached to a GameObject (only through
+// AddComponent), and the kind of component that can be switched on and off.
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+        internal bool m_IsDying;
+
+        public GameObject gameObject
+        {
+            get { return m_GameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return m_GameObject.transform; }
+        }
+
+        public override string name
+        {
+            get { return m_GameObject.name; }
+            set { m_GameObject.name = value; }
+        }
+
+        public string tag
+        {
+            get { return m_GameObject.tag; }
+            set { m_GameObject.tag = value; }
+        }
+
+        public bool CompareTag(string i_Tag)
+        {
+            return m_GameObject.CompareTag(i_Tag);
+        }
+
+        public T GetComponent<T>()
+        {
+            return m_GameObject.GetComponent<T>();
+        }
+
+        public T[] GetComponents<T>()
+        {
+            return m_GameObject.GetComponents<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool i_IncludeInactive)
+        {
+            return m_GameObject.GetComponentsInChildren<T>(i_IncludeInactive);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        [SerializeField] private bool m_Enabled = true;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set
+            {
+                if (m_Enabled != value)
+                {
+                    m_Enabled = value;
+                    if (this is MonoBehaviour t_Behaviour && m_GameObject != null)
+                    {
+                        World.Refresh(t_Behaviour);
+                    }
+                }
+            }
+        }
+    }
+}

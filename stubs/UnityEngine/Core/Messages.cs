@@ -1,0 +1,58 @@
+// The stand-in's own: finds a MonoBehaviour's messages (Awake, Update, OnCollisionEnter2D, ...) by
+// name on its class and bases, whatever their visibility (the most derived wins), and calls them.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Messages
+    {
+        private const BindingFlags k_Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        // Per class and name; null when the class has no such method.
+        private static Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
+
+        // A method that takes no argument or one.
+        internal static MethodInfo Find(Type i_Type, string i_Name)
+        {
+            if (s_Methods.TryGetValue((i_Type, i_Name), out MethodInfo t_Found))
+            {
+                return t_Found;
+            }
+            for (Type t_Type = i_Type; t_Type != null && t_Type != typeof(MonoBehaviour); t_Type = t_Type.BaseType)
+            {
+                foreach (MethodInfo t_Method in t_Type.GetMethods(k_Declared))
+                {
+                    if (t_Method.Name == i_Name && t_Method.GetParameters().Length <= 1 && !t_Method.IsGenericMethodDefinition)
+                    {
+                        t_Found = t_Method;
+                        break;
+                    }
+                }
+                if (t_Found != null)
+                {
+                    break;
+                }
+            }
+            s_Methods[(i_Type, i_Name)] = t_Found;
+            return t_Found;
+        }
+
+        internal static bool Has(MonoBehaviour i_Behaviour, string i_Name)
+        {
+            return Find(i_Behaviour.GetType(), i_Name) != null;
+        }
+
+        // Exceptions come out as thrown, not wrapped.
+        internal static void Send(MonoBehaviour i_Behaviour, string i_Name, object i_Value = null)
+        {
+            MethodInfo t_Method = Find(i_Behaviour.GetType(), i_Name);
+            if (t_Method != null)
+            {
+                object[] t_Arguments = t_Method.GetParameters().Length == 0 ? null : new object[] { i_Value };
+                t_Method.Invoke(i_Behaviour, BindingFlags.DoNotWrapExceptions, null, t_Arguments, null);
+            }
+        }
+    }
+}

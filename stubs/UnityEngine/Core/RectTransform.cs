@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine's RectTransform: a UI transform whose rectangle values are kept as plain
+// values (no layout is computed). Adding one to a GameObject replaces its Transform.
+namespace UnityEngine
+{
+    public sealed class RectTransform : Transform
+    {
+        public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
+        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 anchoredPosition { get; set; }
+    }
+}

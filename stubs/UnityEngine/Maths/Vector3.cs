@@ -1,0 +1,84 @@
+// Stand-in for UnityEngine.Vector3: a 3D vector of floats.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public struct Vector3 : IEquatable<Vector3>
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float i_X, float i_Y, float i_Z)
+        {
+            x = i_X;
+            y = i_Y;
+            z = i_Z;
+        }
+
+        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+        public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+        public static Vector3 right { get { return new Vector3(1, 0, 0); } }
+        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
+        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+
+        public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+        public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
+
+        // A vector too short to have a direction normalizes to zero.
+        public Vector3 normalized
+        {
+            get
+            {
+                float t_Magnitude = magnitude;
+                return t_Magnitude > 1e-5f ? this / t_Magnitude : zero;
+            }
+        }
+
+        public void Normalize()
+        {
+            this = normalized;
+        }
+
+        public void Set(float i_X, float i_Y, float i_Z)
+        {
+            x = i_X;
+            y = i_Y;
+            z = i_Z;
+        }
+
+        // Unsigned angle in degrees between two directions; 0 when either is too short.
+        public static float Angle(Vector3 i_From, Vector3 i_To)
+        {
+            float t_Lengths = (float)Math.Sqrt(i_From.sqrMagnitude * i_To.sqrMagnitude);
+            if (t_Lengths < 1e-15f)
+            {
+                return 0;
+            }
+
+            float t_Cos = (i_From.x * i_To.x + i_From.y * i_To.y + i_From.z * i_To.z) / t_Lengths;
+            return (float)Math.Acos(Math.Clamp(t_Cos, -1f, 1f)) * Mathf.Rad2Deg;
+        }
+
+        public static Vector3 operator +(Vector3 i_A, Vector3 i_B) { return new Vector3(i_A.x + i_B.x, i_A.y + i_B.y, i_A.z + i_B.z); }
+        public static Vector3 operator -(Vector3 i_A, Vector3 i_B) { return new Vector3(i_A.x - i_B.x, i_A.y - i_B.y, i_A.z - i_B.z); }
+        public static Vector3 operator -(Vector3 i_A) { return new Vector3(-i_A.x, -i_A.y, -i_A.z); }
+        public static Vector3 operator *(Vector3 i_A, float i_D) { return new Vector3(i_A.x * i_D, i_A.y * i_D, i_A.z * i_D); }
+        public static Vector3 operator *(float i_D, Vector3 i_A) { return new Vector3(i_A.x * i_D, i_A.y * i_D, i_A.z * i_D); }
+        public static Vector3 operator /(Vector3 i_A, float i_D) { return new Vector3(i_A.x / i_D, i_A.y / i_D, i_A.z / i_D); }
+
+        // Equal when very close, as Unity compares vectors.
+        public static bool operator ==(Vector3 i_A, Vector3 i_B) { return (i_A - i_B).sqrMagnitude < 1e-10f; }
+        public static bool operator !=(Vector3 i_A, Vector3 i_B) { return !(i_A == i_B); }
+
+        public bool Equals(Vector3 i_Other) { return x.Equals(i_Other.x) && y.Equals(i_Other.y) && z.Equals(i_Other.z); }
+        public override bool Equals(object i_Other) { return i_Other is Vector3 t_V && Equals(t_V); }
+        public override int GetHashCode() { return HashCode.Combine(x, y, z); }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+        }
+    }
+}
