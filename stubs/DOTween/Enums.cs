@@ -1,4 +1,4 @@
-// Stand-in for DOTween's (DG.Tweening) enums Ease, LoopType and RotateMode: the members that the game names.
+// Stand-in for DOTween's (DG.Tweening) enums.
 namespace DG.Tweening
 {
     public enum Ease

@@ -1,5 +1,4 @@
-// Stand-in for DOTween's (DG.Tweening) Sequence and the DOTween.Sequence() factory: tweens played one after
-// another, driven by the sequence. The sequence keeps its own delay, OnUpdate and OnComplete; it plays once.
+// Stand-in for DOTween's (DG.Tweening) Sequence: it plays once, with no delay or OnUpdate of its own.
 using System.Collections.Generic;
 
 namespace DG.Tweening
@@ -8,9 +7,7 @@ namespace DG.Tweening
     {
         public static Sequence Sequence()
         {
-            Sequence t_Sequence = new Sequence();
-            TweenRunner.Add(t_Sequence);
-            return t_Sequence;
+            return new Sequence();
         }
     }
 
@@ -18,11 +15,9 @@ namespace DG.Tweening
     {
         private List<Tween> m_Tweens = new List<Tween>();
         private int m_Current;
-        private float m_Time;
 
         internal Sequence()
         {
-            m_Ease = Ease.Linear;
         }
 
         public Sequence Append(Tween i_Tween)
@@ -39,39 +34,16 @@ namespace DG.Tweening
 
         internal override float advance(float i_Delta)
         {
-            if (!m_IsAlive)
-            {
-                return 0;
-            }
-
             float t_Left = i_Delta;
-            if (m_Time < m_Delay)
+            while (m_IsAlive && m_Current < m_Tweens.Count)
             {
-                m_Time += i_Delta;
-                if (m_Time < m_Delay)
+                t_Left = m_Tweens[m_Current].advance(t_Left);
+                if (t_Left < 0)
                 {
                     return -1;
                 }
-                t_Left = m_Time - m_Delay;
-            }
-
-            while (m_Current < m_Tweens.Count)
-            {
-                float t_Rest = m_Tweens[m_Current].advance(t_Left);
-                if (!m_IsAlive)
-                {
-                    return 0;
-                }
-                if (t_Rest < 0)
-                {
-                    m_OnUpdate?.Invoke();
-                    return -1;
-                }
-                t_Left = t_Rest;
                 m_Current++;
             }
-
-            m_OnUpdate?.Invoke();
             if (!m_IsAlive)
             {
                 return 0;

@@ -1,5 +1,4 @@
-// Stand-in for DOTween's (DG.Tweening) TweenCallback, Tween and Tweener: a tween that moves one value of a
-// target from its value at the tween's start (after the delay) to an end value, with ease, delay and loops.
+// Stand-in for DOTween's (DG.Tweening) TweenCallback, Tween and Tweener; the start value is read after the delay.
 using System;
 using UnityEngine;
 
@@ -14,11 +13,15 @@ namespace DG.Tweening
         internal int m_Loops = 1;
         internal LoopType m_LoopType = LoopType.Restart;
         internal bool m_IsRelative;
-        internal bool m_IsIndependentUpdate;
         internal TweenCallback m_OnUpdate;
         internal TweenCallback m_OnComplete;
         internal bool m_IsAlive = true;
         internal bool m_InSequence;
+
+        internal Tween()
+        {
+            TweenRunner.Add(this);
+        }
 
         public void Kill(bool i_Complete = false)
         {
@@ -28,7 +31,7 @@ namespace DG.Tweening
             }
             if (i_Complete && m_Loops >= 0)
             {
-                // Runs the rest of the tween at once, so the end value is set and OnComplete fires.
+                // To its end at once, with OnComplete.
                 advance(1e9f);
             }
             m_IsAlive = false;
@@ -37,15 +40,13 @@ namespace DG.Tweening
 
         internal virtual void onKill() { }
 
-        // Moves the tween on by i_Delta seconds. Returns -1 while it still runs, else the time left over
-        // after it ended (0 when it was killed).
+        // -1 while it runs, else the time left over after it ended (0 when killed).
         internal abstract float advance(float i_Delta);
     }
 
     public class Tweener : Tween
     {
         private UnityEngine.Object m_Target;
-        private bool m_HasTarget;
         private Func<Vector3> m_Getter;
         private Action<Vector3> m_Setter;
         private Vector3 m_EndValue;
@@ -55,18 +56,17 @@ namespace DG.Tweening
         private Vector3 m_StartValue;
         private Vector3 m_Change;
 
-        // Values of every kind (a float, a Vector2, angles) travel as a Vector3.
+        // Values of every kind travel as a Vector3.
         internal Tweener(UnityEngine.Object i_Target, Func<Vector3> i_Getter, Action<Vector3> i_Setter, Vector3 i_EndValue, float i_Duration)
         {
             m_Target = i_Target;
-            m_HasTarget = i_Getter != null;
             m_Getter = i_Getter;
             m_Setter = i_Setter;
             m_EndValue = i_EndValue;
             m_Duration = i_Duration;
         }
 
-        // A tween that only waits (a sequence's interval).
+        // One that only waits.
         internal Tweener(float i_Duration) : this(null, null, null, Vector3.zero, i_Duration)
         {
         }
@@ -77,9 +77,9 @@ namespace DG.Tweening
             {
                 return 0;
             }
-            if (m_HasTarget && m_Target == null)
+            if (m_Getter != null && m_Target == null)
             {
-                // Safe mode: the target was destroyed, the tween dies without a word.
+                // Safe mode: the target was destroyed.
                 Kill(false);
                 return 0;
             }
@@ -92,7 +92,7 @@ namespace DG.Tweening
             if (!m_IsStarted)
             {
                 m_IsStarted = true;
-                if (m_HasTarget)
+                if (m_Getter != null)
                 {
                     m_StartValue = m_Getter();
                     Vector3 t_End = m_IsRelative ? m_StartValue + m_EndValue : m_EndValue;
@@ -111,7 +111,6 @@ namespace DG.Tweening
             }
             else if (m_Duration <= 0)
             {
-                // An endless loop of no length: it stays at its end.
                 t_Loop = 0;
                 t_Progress = 1;
             }
@@ -121,7 +120,7 @@ namespace DG.Tweening
                 t_Progress = (t_Played - t_Loop * m_Duration) / m_Duration;
             }
 
-            if (m_HasTarget)
+            if (m_Getter != null)
             {
                 apply(t_Loop, t_Progress);
             }

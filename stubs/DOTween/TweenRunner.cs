@@ -1,5 +1,4 @@
-// Stand-in for DOTween's hidden updater (DG.Tweening): a MonoBehaviour of its own, made on the first tween and
-// kept across scenes, that moves every live tween on by Time.deltaTime in its Update.
+// Stand-in for DOTween's hidden updater, kept across scenes.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,23 +9,22 @@ namespace DG.Tweening
         private static TweenRunner s_Instance;
         private static List<Tween> s_Tweens = new List<Tween>();
 
-        internal static T Add<T>(T i_Tween) where T : Tween
+        internal static void Add(Tween i_Tween)
         {
             if (s_Instance == null)
             {
-                // None yet, or the engine was reset and the old one destroyed with the tweens' world.
+                // None yet, or destroyed by StandIn.Reset.
                 s_Tweens.Clear();
                 GameObject t_Object = new GameObject("[DOTween]");
                 Object.DontDestroyOnLoad(t_Object);
                 s_Instance = t_Object.AddComponent<TweenRunner>();
             }
             s_Tweens.Add(i_Tween);
-            return i_Tween;
         }
 
         private void Update()
         {
-            // A callback may kill or start tweens: step over a snapshot.
+            // A callback may kill or start tweens.
             Tween[] t_Tweens = s_Tweens.ToArray();
             float t_Delta = Time.deltaTime;
             foreach (Tween t_Tween in t_Tweens)

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's (DG.Tweening) TweenSettingsExtensions: the settings that the game chains on a tween.
+// Stand-in for DOTween's (DG.Tweening) TweenSettingsExtensions.
 namespace DG.Tweening
 {
     public static class TweenSettingsExtensions
@@ -9,24 +9,19 @@ namespace DG.Tweening
             return i_Tween;
         }
 
-        // The delay comes once, before the first loop.
+        // Once, before the first loop.
         public static T SetDelay<T>(this T i_Tween, float i_Delay) where T : Tween
         {
             i_Tween.m_Delay = i_Delay;
             return i_Tween;
         }
 
-        // -1 loops for ever. Loops act on a Tweener; a Sequence plays once.
-        public static T SetLoops<T>(this T i_Tween, int i_Loops) where T : Tween
-        {
-            i_Tween.m_Loops = i_Loops < 0 ? -1 : i_Loops;
-            return i_Tween;
-        }
-
+        // -1 loops for ever.
         public static T SetLoops<T>(this T i_Tween, int i_Loops, LoopType i_LoopType) where T : Tween
         {
+            i_Tween.m_Loops = i_Loops < 0 ? -1 : i_Loops;
             i_Tween.m_LoopType = i_LoopType;
-            return i_Tween.SetLoops(i_Loops);
+            return i_Tween;
         }
 
         public static T SetRelative<T>(this T i_Tween) where T : Tween
@@ -35,10 +30,9 @@ namespace DG.Tweening
             return i_Tween;
         }
 
-        // There is no time scale here: the flag is only kept.
+        // There is no time scale here.
         public static T SetUpdate<T>(this T i_Tween, bool i_IsIndependentUpdate) where T : Tween
         {
-            i_Tween.m_IsIndependentUpdate = i_IsIndependentUpdate;
             return i_Tween;
         }
 

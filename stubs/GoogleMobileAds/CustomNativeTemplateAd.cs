@@ -1,4 +1,4 @@
-// Stand-in for GoogleMobileAds.Api.CustomNativeTemplateAd (Google Mobile Ads): the ad type, empty.
+// Stand-in for GoogleMobileAds.Api.CustomNativeTemplateAd (Google Mobile Ads), empty.
 namespace GoogleMobileAds.Api
 {
     public class CustomNativeTemplateAd

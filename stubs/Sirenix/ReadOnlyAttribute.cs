@@ -1,5 +1,4 @@
-// Stand-in for Sirenix.OdinInspector.ReadOnlyAttribute (Odin Inspector): marks a field read-only in
-// the editor; it changes nothing at run time.
+// Stand-in for Sirenix.OdinInspector.ReadOnlyAttribute (Odin Inspector): editor only.
 using System;
 
 namespace Sirenix.OdinInspector

@@ -5,12 +5,6 @@ namespace TMPro
 {
     public class TextMeshProUGUI : Behaviour
     {
-        [SerializeField] private string m_Text = "";
-
-        public string text
-        {
-            get { return m_Text; }
-            set { m_Text = value; }
-        }
+        public string text { get; set; } = "";
     }
 }

@@ -17,19 +17,16 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        private static bool s_IsInitialized;
-
-        public static bool isInitialized { get { return s_IsInitialized; } }
+        public static bool isInitialized { get; internal set; }
 
         public static void Initialize(string i_GameId)
         {
-            s_IsInitialized = true;
+            isInitialized = true;
         }
 
-        // Ready once initialized.
         public static bool IsReady()
         {
-            return s_IsInitialized;
+            return isInitialized;
         }
 
         public static void Show(string i_PlacementId, ShowOptions i_Options)

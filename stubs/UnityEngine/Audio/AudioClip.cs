@@ -1,17 +1,13 @@
-// Stand-in for UnityEngine.AudioClip: a sound asset, known by its name and length.
+// Stand-in for UnityEngine.AudioClip.
 namespace UnityEngine
 {
     public class AudioClip : Object
     {
-        private float m_Length;
-
-        // The blank placeholder (Resources makes it): one second long.
+        // The placeholder that Resources makes.
         internal AudioClip()
         {
-            m_Length = 1;
         }
 
-        // In seconds.
-        public float length { get { return m_Length; } }
+        public float length { get; } = 1;
     }
 }

@@ -1,72 +1,46 @@
-// Stand-in for UnityEngine.AudioSource: Play writes "play <clip name>" to standard output (the
-// speaker); a source that does not loop stops once its clip's length has passed on Time.time.
+// Stand-in for UnityEngine.AudioSource: Play writes "play <clip name>" to standard output; a source
+// that does not loop stops once its clip's length has passed.
 using System;
 
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        [SerializeField] private AudioClip m_Clip;
-        [SerializeField] private float m_Volume = 1;
-        [SerializeField] private bool m_Loop;
-        [SerializeField] private bool m_PlayOnAwake = true;
-
         private bool m_IsStarted;
         private bool m_IsPaused;
-        // While playing: when the clip started or resumed, and how much of it was left then.
-        // While paused: how much is left.
+        // Playing: when it started or resumed, and what was left then. Paused: what is left.
         private float m_StartTime;
         private float m_Remaining;
 
-        public AudioClip clip
-        {
-            get { return m_Clip; }
-            set { m_Clip = value; }
-        }
-
-        public float volume
-        {
-            get { return m_Volume; }
-            set { m_Volume = value; }
-        }
-
-        public bool loop
-        {
-            get { return m_Loop; }
-            set { m_Loop = value; }
-        }
-
-        public bool playOnAwake
-        {
-            get { return m_PlayOnAwake; }
-            set { m_PlayOnAwake = value; }
-        }
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1;
+        public bool loop { get; set; }
+        public bool playOnAwake { get; set; } = true;
 
         public bool isPlaying
         {
-            get { return m_IsStarted && !m_IsPaused && (m_Loop || Time.time < m_StartTime + m_Remaining); }
+            get { return m_IsStarted && !m_IsPaused && (loop || Time.time < m_StartTime + m_Remaining); }
         }
 
-        // Resumes after Pause, else starts the clip from its beginning. Without a clip nothing plays.
+        // Resumes after Pause, else starts from the beginning.
         public void Play()
         {
-            if (m_Clip == null)
+            if (clip == null)
             {
                 return;
             }
 
             if (!(m_IsStarted && m_IsPaused))
             {
-                m_Remaining = m_Clip.length;
+                m_Remaining = clip.length;
             }
 
             m_IsStarted = true;
             m_IsPaused = false;
             m_StartTime = Time.time;
-            Console.Out.WriteLine("play " + m_Clip.name);
+            Console.Out.WriteLine("play " + clip.name);
         }
 
-        // Keeps the place, so that Play goes on from it.
         public void Pause()
         {
             if (isPlaying)

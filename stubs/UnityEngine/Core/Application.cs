@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine's Application: always playing, not the editor unless set; opening an
-// address writes "open <url>" to standard output.
+// Stand-in for UnityEngine's Application: OpenURL writes "open <url>" to standard output.
 using System;
 
 namespace UnityEngine
@@ -11,7 +10,7 @@ namespace UnityEngine
             get { return true; }
         }
 
-        // The setter is the stand-in's own (Unity's has none): a test sets it to reach editor-only code.
+        // The setter is the stand-in's own, for the tests.
         public static bool isEditor { get; set; }
 
         public static void OpenURL(string i_Url)

@@ -1,44 +1,30 @@
-// Stand-in for UnityEngine's attributes that the game's scripts carry: SerializeField (Instantiate
-// and Resources read it), RequireComponent (AddComponent reads it) and the editor-only ones.
+// Stand-in for UnityEngine's attributes that the game's scripts carry.
 using System;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float i_Min, float i_Max)
         {
-            min = i_Min;
-            max = i_Max;
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class TooltipAttribute : Attribute
     {
-        public readonly string tooltip;
-
         public TooltipAttribute(string i_Tooltip)
         {
-            tooltip = i_Tooltip;
         }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
     public sealed class CreateAssetMenuAttribute : Attribute
     {
         public string fileName { get; set; }
@@ -46,8 +32,7 @@ namespace UnityEngine
         public int order { get; set; }
     }
 
-    // AddComponent adds the named component first when the object lacks one.
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+    // AddComponent reads it.
     public sealed class RequireComponent : Attribute
     {
         internal readonly Type m_Type;

@@ -1,11 +1,8 @@
-// Stand-in for UnityEngine's Camera: an orthographic camera over a stand-in screen of 540 x 960
-// pixels; the main one is the active camera tagged MainCamera.
+// Stand-in for UnityEngine's Camera: orthographic, over a screen of 540 x 960 pixels.
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        [SerializeField] private float m_OrthographicSize = 5;
-
         public static Camera main
         {
             get
@@ -21,12 +18,7 @@ namespace UnityEngine
             }
         }
 
-        // Half the height of the view, in world units.
-        public float orthographicSize
-        {
-            get { return m_OrthographicSize; }
-            set { m_OrthographicSize = value; }
-        }
+        public float orthographicSize { get; set; } = 5;
 
         public int pixelWidth
         {
@@ -38,12 +30,12 @@ namespace UnityEngine
             get { return 960; }
         }
 
-        // Screen pixels (0,0 at the bottom left) to the world; z is the distance from the camera.
+        // (0,0) at the bottom left; z is the distance from the camera.
         public Vector3 ScreenToWorldPoint(Vector3 i_Position)
         {
             Vector3 t_Camera = transform.position;
-            float t_HalfHeight = m_OrthographicSize;
-            float t_HalfWidth = m_OrthographicSize * pixelWidth / pixelHeight;
+            float t_HalfHeight = orthographicSize;
+            float t_HalfWidth = orthographicSize * pixelWidth / pixelHeight;
             return new Vector3(
                 t_Camera.x + (i_Position.x / pixelWidth - 0.5f) * 2 * t_HalfWidth,
                 t_Camera.y + (i_Position.y / pixelHeight - 0.5f) * 2 * t_HalfHeight,

@@ -1,20 +1,15 @@
-// The stand-in's own: the copy that Instantiate makes of a hierarchy. Each object and component is
-// made anew; a game script's serialized fields (public or [SerializeField], through its bases) are
-// copied, and the engine's own components (the types of this assembly) copy all their fields.
-// [Serializable] classes, arrays and List<T> are copied deep; a reference to an object inside the
-// copied hierarchy points at its copy, any other reference is kept; a listener whose target was
-// copied is bound to the copy.
+// The stand-in's own: Instantiate's copy. Serialized fields of game scripts, all of engine components;
+// [Serializable] classes, arrays and lists deep; references into the copied hierarchy go to the copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
     internal static class Cloner
     {
-        private const BindingFlags k_Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        internal const BindingFlags k_Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly Assembly s_EngineAssembly = typeof(Object).Assembly;
 
         internal static T Clone<T>(T i_Original, Transform i_Parent, bool i_HasPose, Vector3 i_Position, Quaternion i_Rotation) where T : Object
@@ -24,12 +19,8 @@ namespace UnityEngine
             {
                 t_Source = t_SourceComponent.gameObject;
             }
-            if (t_Source == null)
-            {
-                throw new ArgumentException("Instantiate copies a GameObject or a component.");
-            }
 
-            // Originals to copies: objects, components, and the classes, arrays and lists copied deep.
+            // Originals to copies.
             Dictionary<object, object> t_Copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             List<Component> t_Components = new List<Component>();
             GameObject t_Copy = copyObject(t_Source, t_Copies, t_Components);
@@ -63,7 +54,6 @@ namespace UnityEngine
             return (T)t_Copies[i_Original];
         }
 
-        // The object with new components of the same types, and its children under it.
         private static GameObject copyObject(GameObject i_Source, Dictionary<object, object> i_Copies, List<Component> i_Components)
         {
             GameObject t_Copy = new GameObject(i_Source.name);
@@ -92,8 +82,7 @@ namespace UnityEngine
             return t_Copy;
         }
 
-        // Fields declared on Component itself and on MonoBehaviour (its life cycle) are not copied;
-        // a Transform takes its local values (its parent and children are already made).
+        // Not Component's and MonoBehaviour's own fields; a Transform takes its local values.
         private static void copyFields(Component i_Source, object i_Copy, Dictionary<object, object> i_Copies)
         {
             for (Type t_Type = i_Source.GetType(); t_Type != typeof(Component); t_Type = t_Type.BaseType)
@@ -113,7 +102,6 @@ namespace UnityEngine
             }
         }
 
-        // All the fields of an engine type; the serialized ones of a game type.
         private static void copyDeclaredFields(Type i_Type, object i_Source, object i_Copy, Dictionary<object, object> i_Copies)
         {
             bool t_IsEngine = i_Type.Assembly == s_EngineAssembly;
@@ -128,7 +116,7 @@ namespace UnityEngine
 
         private static object copyValue(object i_Value, Dictionary<object, object> i_Copies)
         {
-            if (i_Value == null || i_Value is string || i_Value.GetType().IsPrimitive || i_Value.GetType().IsEnum)
+            if (i_Value == null || i_Value is string || i_Value.GetType().IsValueType)
             {
                 return i_Value;
             }
@@ -136,15 +124,17 @@ namespace UnityEngine
             {
                 return t_Done;
             }
-            Type t_Type = i_Value.GetType();
-            if (i_Value is Object || t_Type.IsValueType)
+            if (i_Value is Object)
             {
                 return i_Value;
             }
+            // A listener (a Button's) whose target was copied is bound to the copy.
             if (i_Value is Delegate t_Delegate)
             {
-                return rebind(t_Delegate, i_Copies);
+                return t_Delegate.Target != null && i_Copies.TryGetValue(t_Delegate.Target, out object t_Target)
+                    ? Delegate.CreateDelegate(t_Delegate.GetType(), t_Target, t_Delegate.Method) : t_Delegate;
             }
+            Type t_Type = i_Value.GetType();
             if (i_Value is Array t_Array)
             {
                 Array t_NewArray = Array.CreateInstance(t_Type.GetElementType(), t_Array.Length);
@@ -169,9 +159,7 @@ namespace UnityEngine
             {
                 return i_Value;
             }
-            object t_New = t_Type.GetConstructor(k_Declared & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null
-                ? Activator.CreateInstance(t_Type, true)
-                : RuntimeHelpers.GetUninitializedObject(t_Type);
+            object t_New = Activator.CreateInstance(t_Type, true);
             i_Copies[i_Value] = t_New;
             for (Type t_Declaring = t_Type; t_Declaring != null; t_Declaring = t_Declaring.BaseType)
             {
@@ -180,24 +168,7 @@ namespace UnityEngine
             return t_New;
         }
 
-        // Each listener whose target was copied is bound to the copy; the others are kept.
-        private static Delegate rebind(Delegate i_Delegate, Dictionary<object, object> i_Copies)
-        {
-            Delegate t_Result = null;
-            foreach (Delegate t_Listener in i_Delegate.GetInvocationList())
-            {
-                Delegate t_New = t_Listener;
-                if (t_Listener.Target != null && i_Copies.TryGetValue(t_Listener.Target, out object t_Target))
-                {
-                    t_New = Delegate.CreateDelegate(t_Listener.GetType(), t_Target, t_Listener.Method, false) ?? t_Listener;
-                }
-                t_Result = Delegate.Combine(t_Result, t_New);
-            }
-            return t_Result;
-        }
-
-        // What Unity keeps of a game script or [Serializable] class: the public or [SerializeField]
-        // fields of a type it can save.
+        // What Unity saves.
         internal static bool IsSerialized(FieldInfo i_Field)
         {
             return !i_Field.IsStatic && !i_Field.IsLiteral && !i_Field.IsInitOnly
@@ -210,21 +181,17 @@ namespace UnityEngine
         {
             if (i_Type.IsArray)
             {
-                return i_Type.GetArrayRank() == 1 && isSerializable(i_Type.GetElementType());
+                return isSerializable(i_Type.GetElementType());
             }
             if (i_Type.IsGenericType && i_Type.GetGenericTypeDefinition() == typeof(List<>))
             {
                 return isSerializable(i_Type.GetGenericArguments()[0]);
             }
-            if (typeof(Delegate).IsAssignableFrom(i_Type))
-            {
-                return false;
-            }
-            return i_Type.IsPrimitive || i_Type.IsEnum || i_Type == typeof(string) || i_Type.IsValueType
+            return i_Type == typeof(string) || i_Type.IsValueType
                 || typeof(Object).IsAssignableFrom(i_Type) || isSerializableClass(i_Type);
         }
 
-        // A [Serializable] class of the game's (not one of .NET's own, such as Dictionary).
+        // Not one of .NET's own, such as Dictionary.
         private static bool isSerializableClass(Type i_Type)
         {
             return i_Type.IsDefined(typeof(SerializableAttribute), false) && !i_Type.IsAbstract && !i_Type.IsGenericType

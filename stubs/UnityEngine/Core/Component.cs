@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine's Component and Behaviour: what is attached to a GameObject (only through
-// AddComponent), and the kind of component that can be switched on and off.
+// Stand-in for UnityEngine's Component and Behaviour.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Component : Object
@@ -44,9 +45,18 @@ namespace UnityEngine
             return m_GameObject.GetComponents<T>();
         }
 
+        // Breadth first (Unity goes depth first).
         public T[] GetComponentsInChildren<T>(bool i_IncludeInactive)
         {
-            return m_GameObject.GetComponentsInChildren<T>(i_IncludeInactive);
+            List<T> t_Found = new List<T>();
+            foreach (GameObject t_Object in World.Subtree(m_GameObject))
+            {
+                if (i_IncludeInactive || t_Object.activeInHierarchy)
+                {
+                    t_Found.AddRange(t_Object.GetComponents<T>());
+                }
+            }
+            return t_Found.ToArray();
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Debug: the log goes to standard output, one line a message.
+// Stand-in for UnityEngine's Debug: the log goes to standard output.
 using System;
 using System.Globalization;
 

@@ -1,6 +1,4 @@
 // The stand-in's own: one frame of Unity's player loop, and the coroutines that it moves on.
-// Order: time, pending Start, FixedUpdate, the bodies' step, Update, coroutines, LateUpdate,
-// pending destroys.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -45,7 +43,7 @@ namespace UnityEngine
             Messages.Send(i_Behaviour, "Start");
         }
 
-        // To every live behaviour of the active objects, Start first if it has not had it.
+        // Start first to one that has not had it.
         private static void broadcast(string i_Name)
         {
             List<MonoBehaviour> t_Behaviours = new List<MonoBehaviour>();
@@ -53,7 +51,7 @@ namespace UnityEngine
             {
                 foreach (Component t_Component in t_Object.m_Components)
                 {
-                    if (t_Component is MonoBehaviour t_Behaviour && Messages.Has(t_Behaviour, i_Name))
+                    if (t_Component is MonoBehaviour t_Behaviour && Messages.Find(t_Behaviour.GetType(), i_Name) != null)
                     {
                         t_Behaviours.Add(t_Behaviour);
                     }
@@ -85,8 +83,7 @@ namespace UnityEngine
             s_Coroutines.RemoveAll(t_Coroutine => t_Coroutine.m_IsDone);
         }
 
-        // Runs the routine to its next yield: null waits a frame, WaitForSeconds that long,
-        // anything else a frame.
+        // To its next yield: WaitForSeconds waits that long, anything else a frame.
         internal static void Advance(Coroutine i_Coroutine)
         {
             MonoBehaviour t_Owner = i_Coroutine.m_Owner;

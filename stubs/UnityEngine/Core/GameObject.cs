@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine's GameObject: a named, tagged node of the scene that holds components,
-// the first of which is always its Transform.
+// Stand-in for UnityEngine's GameObject: its first component is always its Transform.
 using System;
 using System.Collections.Generic;
 
@@ -13,7 +12,6 @@ namespace UnityEngine
         internal bool m_IsDying;
         internal bool m_IsKeptOnLoad;
         internal bool m_IsPrefab;
-        private string m_Tag = "Untagged";
 
         public GameObject() : this("New Game Object")
         {
@@ -33,15 +31,11 @@ namespace UnityEngine
             get { return m_Transform; }
         }
 
-        public string tag
-        {
-            get { return m_Tag; }
-            set { m_Tag = value; }
-        }
+        public string tag { get; set; } = "Untagged";
 
         public bool CompareTag(string i_Tag)
         {
-            return m_Tag == i_Tag;
+            return tag == i_Tag;
         }
 
         public bool activeSelf
@@ -76,7 +70,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent t_Require in i_Type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (getComponent(t_Require.m_Type) == null)
+                if (!m_Components.Exists(t_Component => t_Require.m_Type.IsInstanceOfType(t_Component)))
                 {
                     AddComponent(t_Require.m_Type);
                 }
@@ -101,7 +95,7 @@ namespace UnityEngine
             return t_Component;
         }
 
-        // The new transform takes the old one's place, values, parent and children.
+        // The new one takes the old one's place, values, parent and children.
         internal void replaceTransform(Transform i_New)
         {
             Transform t_Old = m_Transform;
@@ -123,18 +117,6 @@ namespace UnityEngine
             m_Components[0] = i_New;
             m_Transform = i_New;
             t_Old.m_IsDestroyed = true;
-        }
-
-        private Component getComponent(Type i_Type)
-        {
-            foreach (Component t_Component in m_Components)
-            {
-                if (i_Type.IsInstanceOfType(t_Component))
-                {
-                    return t_Component;
-                }
-            }
-            return null;
         }
 
         public T GetComponent<T>()
@@ -162,34 +144,7 @@ namespace UnityEngine
             return t_Found.ToArray();
         }
 
-        // This object's and its children's, depth first.
-        public T[] GetComponentsInChildren<T>(bool i_IncludeInactive)
-        {
-            List<T> t_Found = new List<T>();
-            collectInChildren(i_IncludeInactive, t_Found);
-            return t_Found.ToArray();
-        }
-
-        private void collectInChildren<T>(bool i_IncludeInactive, List<T> i_Found)
-        {
-            if (!i_IncludeInactive && !activeInHierarchy)
-            {
-                return;
-            }
-            i_Found.AddRange(GetComponents<T>());
-            foreach (Transform t_Child in m_Transform.m_Children)
-            {
-                t_Child.gameObject.collectInChildren(i_IncludeInactive, i_Found);
-            }
-        }
-
-        // Calls the method of that name on each MonoBehaviour here, whatever its visibility; the
-        // argument is passed if the method takes one. An inactive object gets nothing.
-        public void SendMessage(string i_MethodName)
-        {
-            SendMessage(i_MethodName, null);
-        }
-
+        // Any visibility; an inactive object gets nothing.
         public void SendMessage(string i_MethodName, object i_Value)
         {
             if (!activeInHierarchy)

@@ -1,12 +1,10 @@
-// Stand-in for UnityEngine's Input and KeyCode: the pointer and keys as the host sets them
-// (StandIn.SetMouse, StandIn.PressKey). A press or key shows as "down" in the next frame only.
+// Stand-in for UnityEngine's Input and KeyCode, as StandIn sets them.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0,
         R = 114
     }
 
@@ -30,7 +28,7 @@ namespace UnityEngine
             get { return 0; }
         }
 
-        // Only the left button (0) exists.
+        // Only button 0.
         public static bool GetMouseButton(int i_Button)
         {
             return i_Button == 0 && s_IsMouseHeld;
@@ -46,7 +44,7 @@ namespace UnityEngine
             return s_KeysThisFrame.Contains(i_Key);
         }
 
-        // At the start of each frame, what happened since the last one.
+        // What happened since the last frame.
         internal static void BeginFrame()
         {
             s_IsPressedThisFrame = s_IsPressWaiting;

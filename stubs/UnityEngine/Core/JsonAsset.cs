@@ -1,7 +1,5 @@
-// The stand-in's own: fills an asset's serialized fields (public or [SerializeField]) from JSON by
-// name. Numbers, bools, strings, enums by name, structs such as Vector2 as {"x":..,"y":..},
-// [Serializable] classes, arrays and List<T>. An asset field (AudioClip, Sprite) is given by name
-// and gets a blank placeholder of that name; GameObject and component fields stay empty.
+// The stand-in's own: fills serialized fields from JSON by name; an asset field (AudioClip, Sprite)
+// holds a name and gets a blank placeholder of that name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,12 +11,11 @@ namespace UnityEngine
 {
     internal static class JsonAsset
     {
-        // Fields missing from the JSON keep what the constructor gave them.
         internal static void Fill(object i_Target, JsonElement i_Json)
         {
             for (Type t_Type = i_Target.GetType(); t_Type != null; t_Type = t_Type.BaseType)
             {
-                foreach (FieldInfo t_Field in t_Type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                foreach (FieldInfo t_Field in t_Type.GetFields(Cloner.k_Declared))
                 {
                     if (Cloner.IsSerialized(t_Field) && i_Json.TryGetProperty(t_Field.Name, out JsonElement t_Value))
                     {
@@ -30,21 +27,13 @@ namespace UnityEngine
 
         private static object read(JsonElement i_Json, Type i_Type)
         {
-            if (i_Json.ValueKind == JsonValueKind.Null)
-            {
-                return i_Type.IsValueType ? Activator.CreateInstance(i_Type) : null;
-            }
             if (i_Type == typeof(string))
             {
                 return i_Json.GetString();
             }
-            if (i_Type == typeof(bool))
-            {
-                return i_Json.GetBoolean();
-            }
             if (i_Type.IsEnum)
             {
-                return i_Json.ValueKind == JsonValueKind.String ? Enum.Parse(i_Type, i_Json.GetString()) : Enum.ToObject(i_Type, i_Json.GetInt32());
+                return Enum.Parse(i_Type, i_Json.GetString());
             }
             if (i_Type.IsPrimitive)
             {
@@ -52,10 +41,6 @@ namespace UnityEngine
             }
             if (typeof(Object).IsAssignableFrom(i_Type))
             {
-                if (i_Type == typeof(GameObject) || typeof(Component).IsAssignableFrom(i_Type) || i_Json.ValueKind != JsonValueKind.String)
-                {
-                    return null;
-                }
                 Object t_Asset = (Object)Activator.CreateInstance(i_Type, true);
                 t_Asset.name = i_Json.GetString();
                 return t_Asset;
@@ -81,7 +66,6 @@ namespace UnityEngine
                 }
                 return t_List;
             }
-            // A struct or a [Serializable] class: its own fields by name.
             object t_Value = Activator.CreateInstance(i_Type, true);
             Fill(t_Value, i_Json);
             return t_Value;

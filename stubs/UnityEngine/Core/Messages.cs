@@ -1,5 +1,4 @@
-// The stand-in's own: finds a MonoBehaviour's messages (Awake, Update, OnCollisionEnter2D, ...) by
-// name on its class and bases, whatever their visibility (the most derived wins), and calls them.
+// The stand-in's own: a MonoBehaviour's messages by name on its class and bases, any visibility.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -10,41 +9,24 @@ namespace UnityEngine
     {
         private const BindingFlags k_Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        // Per class and name; null when the class has no such method.
+        // Null when the class has no such method.
         private static Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
 
-        // A method that takes no argument or one.
         internal static MethodInfo Find(Type i_Type, string i_Name)
         {
             if (s_Methods.TryGetValue((i_Type, i_Name), out MethodInfo t_Found))
             {
                 return t_Found;
             }
-            for (Type t_Type = i_Type; t_Type != null && t_Type != typeof(MonoBehaviour); t_Type = t_Type.BaseType)
+            for (Type t_Type = i_Type; t_Found == null && t_Type != typeof(MonoBehaviour); t_Type = t_Type.BaseType)
             {
-                foreach (MethodInfo t_Method in t_Type.GetMethods(k_Declared))
-                {
-                    if (t_Method.Name == i_Name && t_Method.GetParameters().Length <= 1 && !t_Method.IsGenericMethodDefinition)
-                    {
-                        t_Found = t_Method;
-                        break;
-                    }
-                }
-                if (t_Found != null)
-                {
-                    break;
-                }
+                t_Found = Array.Find(t_Type.GetMethods(k_Declared), t_Method => t_Method.Name == i_Name && t_Method.GetParameters().Length <= 1);
             }
             s_Methods[(i_Type, i_Name)] = t_Found;
             return t_Found;
         }
 
-        internal static bool Has(MonoBehaviour i_Behaviour, string i_Name)
-        {
-            return Find(i_Behaviour.GetType(), i_Name) != null;
-        }
-
-        // Exceptions come out as thrown, not wrapped.
+        // Exceptions come out unwrapped.
         internal static void Send(MonoBehaviour i_Behaviour, string i_Name, object i_Value = null)
         {
             MethodInfo t_Method = Find(i_Behaviour.GetType(), i_Name);

@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine's MonoBehaviour and its coroutines (Coroutine, YieldInstruction,
-// WaitForSeconds): the game's scripts. The frame loop finds their messages (Awake, Update, ...) by name.
+// Stand-in for UnityEngine's MonoBehaviour, Coroutine and WaitForSeconds.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -7,13 +6,13 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        // Life-cycle state; Instantiate never copies the fields declared here.
+        // Instantiate never copies the fields declared here.
         internal bool m_IsAwake;
         internal bool m_IsStarted;
         internal bool m_IsLive;
         internal List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-        // Runs at once up to the first yield; an inactive object starts nothing (null).
+        // Runs at once up to the first yield; an inactive object starts nothing.
         public Coroutine StartCoroutine(IEnumerator i_Routine)
         {
             if (!gameObject.activeInHierarchy)
@@ -37,11 +36,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float m_Seconds;
 
@@ -51,12 +46,12 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Routine;
         internal bool m_IsDone;
-        // It goes on in the coroutine phase of a later frame, once this frame and time are reached.
+        // It goes on once this frame and time are reached.
         internal int m_ResumeFrame;
         internal double m_ResumeTime;
 

@@ -1,6 +1,4 @@
-// Stand-in for UnityEngine's Object: the base of everything the engine owns. A destroyed object
-// compares equal to null; Instantiate copies a hierarchy, Destroy removes one at the end of the frame.
-using System;
+// Stand-in for UnityEngine's Object: a destroyed object compares equal to null.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,7 +8,6 @@ namespace UnityEngine
         private static int s_NextInstanceId = 1;
 
         private readonly int m_InstanceId;
-        private string m_Name = string.Empty;
         internal bool m_IsDestroyed;
 
         public Object()
@@ -18,11 +15,7 @@ namespace UnityEngine
             m_InstanceId = s_NextInstanceId++;
         }
 
-        public virtual string name
-        {
-            get { return m_Name; }
-            set { m_Name = value; }
-        }
+        public virtual string name { get; set; } = string.Empty;
 
         public int GetInstanceID()
         {
@@ -36,10 +29,6 @@ namespace UnityEngine
 
         public static bool operator ==(Object i_A, Object i_B)
         {
-            if (ReferenceEquals(i_A, i_B))
-            {
-                return true;
-            }
             if (ReferenceEquals(i_A, null))
             {
                 return !isAlive(i_B);
@@ -48,7 +37,7 @@ namespace UnityEngine
             {
                 return !isAlive(i_A);
             }
-            return false;
+            return ReferenceEquals(i_A, i_B);
         }
 
         public static bool operator !=(Object i_A, Object i_B)
@@ -86,7 +75,7 @@ namespace UnityEngine
             return Cloner.Clone(i_Original, i_Parent, true, i_Position, i_Rotation);
         }
 
-        // Takes effect at the end of the frame.
+        // At the end of the frame.
         public static void Destroy(Object i_Object)
         {
             if (!ReferenceEquals(i_Object, null))
@@ -100,43 +89,25 @@ namespace UnityEngine
             World.DestroyNow(i_Object);
         }
 
-        // Active objects of the scene only (so never a prefab), in hierarchy order.
+        // Active objects only (never a prefab).
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject t_Object in World.ActiveObjects())
-            {
-                if (t_Object is T t_Found)
-                {
-                    return t_Found;
-                }
-                foreach (Component t_Component in t_Object.m_Components)
-                {
-                    if (t_Component is T t_FoundComponent)
-                    {
-                        return t_FoundComponent;
-                    }
-                }
-            }
-            return null;
+            List<T> t_Found = FindAll<T>();
+            return t_Found.Count > 0 ? t_Found[0] : null;
         }
 
-        // Works on a root object (or a component of one), as in Unity.
+        // On a root object, as in Unity.
         public static void DontDestroyOnLoad(Object i_Target)
         {
-            GameObject t_Object = i_Target as GameObject;
-            if (i_Target is Component t_Component)
-            {
-                t_Object = t_Component.gameObject;
-            }
-            if (t_Object != null && t_Object.transform.parent == null)
+            GameObject t_Object = (GameObject)i_Target;
+            if (t_Object.transform.parent == null)
             {
                 t_Object.m_IsKeptOnLoad = true;
             }
         }
 
-        // The stand-in's own: the components of type T on the active objects of the scene
-        // (those kept by DontDestroyOnLoad too, never prefabs), in hierarchy order.
-        internal static List<T> FindAll<T>() where T : Component
+        // The stand-in's own, in hierarchy order.
+        internal static List<T> FindAll<T>() where T : Object
         {
             List<T> t_Found = new List<T>();
             foreach (GameObject t_Object in World.ActiveObjects())

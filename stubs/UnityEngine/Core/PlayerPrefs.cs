@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's PlayerPrefs: saved ints, kept in memory only.
+// Stand-in for UnityEngine's PlayerPrefs: ints, kept in memory.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine's RectTransform: a UI transform whose rectangle values are kept as plain
-// values (no layout is computed). Adding one to a GameObject replaces its Transform.
+// Stand-in for UnityEngine's RectTransform: plain values, no layout. Adding one replaces the Transform.
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform

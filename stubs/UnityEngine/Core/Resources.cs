@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine's Resources: Load<T> reads a ScriptableObject from the JSON file
-// Resources/<path>.json beside the program (see JsonAsset); null when there is none.
+// Stand-in for UnityEngine's Resources: Load<T> reads Resources/<path>.json beside the program.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -11,12 +10,11 @@ namespace UnityEngine
         public static T Load<T>(string i_Path) where T : Object
         {
             string t_File = Path.Combine(AppContext.BaseDirectory, "Resources", i_Path + ".json");
-            if (!typeof(ScriptableObject).IsAssignableFrom(typeof(T)) || !File.Exists(t_File))
+            if (!File.Exists(t_File))
             {
                 return null;
             }
-            JsonDocumentOptions t_Options = new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip };
-            using (JsonDocument t_Document = JsonDocument.Parse(File.ReadAllText(t_File), t_Options))
+            using (JsonDocument t_Document = JsonDocument.Parse(File.ReadAllText(t_File)))
             {
                 T t_Asset = (T)Activator.CreateInstance(typeof(T), true);
                 JsonAsset.Fill(t_Asset, t_Document.RootElement);

@@ -1,6 +1,5 @@
-// Stand-in for UnityEngine.SceneManagement: loading a scene destroys every object that is neither
-// kept (DontDestroyOnLoad) nor a prefab, then builds the scene with the code the host registered
-// for its name (StandIn.RegisterScene).
+// Stand-in for UnityEngine.SceneManagement: LoadScene destroys what is neither kept nor a prefab,
+// then runs the code registered with StandIn.RegisterScene.
 using System;
 using System.Collections.Generic;
 
@@ -8,20 +7,14 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        private string m_Name;
-
         internal Scene(string i_Name)
         {
-            m_Name = i_Name;
+            name = i_Name;
         }
 
-        public string name
-        {
-            get { return m_Name; }
-        }
+        public string name { get; }
 
-        // The scene's objects without a parent, in order; not prefabs, not those kept by
-        // DontDestroyOnLoad (Unity moves them to a scene of their own).
+        // Not prefabs nor kept ones (Unity puts those in a scene of their own).
         public GameObject[] GetRootGameObjects()
         {
             return World.s_Roots.FindAll(t_Root => !t_Root.m_IsKeptOnLoad && !t_Root.m_IsPrefab && !t_Root.m_IsDestroyed).ToArray();
@@ -38,16 +31,12 @@ namespace UnityEngine.SceneManagement
             return new Scene(s_ActiveName);
         }
 
-        // At once, with OnDisable and OnDestroy on what goes.
+        // At once.
         public static void LoadScene(string i_Name)
         {
-            if (!s_Builders.TryGetValue(i_Name, out Action t_Build))
-            {
-                throw new ArgumentException("Scene '" + i_Name + "' was not registered with StandIn.RegisterScene.");
-            }
             World.DestroyRoots(t_Root => !t_Root.m_IsKeptOnLoad && !t_Root.m_IsPrefab);
             s_ActiveName = i_Name;
-            t_Build();
+            s_Builders[i_Name]();
         }
     }
 }

@@ -1,14 +1,7 @@
-// Stand-in for UnityEngine's ScriptableObject: a data asset, made with CreateInstance or read by
-// Resources.Load.
-using System;
-
+// Stand-in for UnityEngine's ScriptableObject: a data asset, read by Resources.Load.
 namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)Activator.CreateInstance(typeof(T), true);
-        }
     }
 }

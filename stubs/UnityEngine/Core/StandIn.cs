@@ -1,5 +1,4 @@
-// The stand-in's own (Unity has no such class): what the host and the tests use to play the
-// engine's part - run a frame, register a scene, make a prefab, set the input, start clean.
+// The stand-in's own: what the host and the tests use to play the engine's part.
 using System;
 using UnityEngine.SceneManagement;
 
@@ -7,22 +6,18 @@ namespace UnityEngine
 {
     public static class StandIn
     {
-        // One frame: time, pending Start, FixedUpdate, bodies, Update, coroutines, LateUpdate, destroys.
         public static void RunFrame()
         {
             Frame.Run();
         }
 
-        // SceneManager.LoadScene(i_Name) calls i_Build to make the scene's objects.
         public static void RegisterScene(string i_Name, Action i_Build)
         {
             SceneManager.s_Builders[i_Name] = i_Build;
         }
 
-        // Makes a root object an asset: inactive (its components get no messages), unseen by
-        // FindObjectOfType, kept by scene loads; Instantiate makes active copies of it. Call it on the
-        // new root before adding components, and parent each child before adding its components, so
-        // that nothing in the prefab gets Awake.
+        // Makes a root inactive and kept by scene loads; Instantiate makes active copies. Call it before
+        // adding components, and parent each child before adding its own, so that nothing gets Awake.
         public static GameObject MakePrefab(GameObject i_Root)
         {
             i_Root.m_IsPrefab = true;
@@ -30,8 +25,7 @@ namespace UnityEngine
             return i_Root;
         }
 
-        // The pointer at a screen pixel; going from up to down makes GetMouseButtonDown(0) true
-        // in the next frame.
+        // At a screen pixel; going down makes GetMouseButtonDown(0) true in the next frame.
         public static void SetMouse(Vector3 i_ScreenPosition, bool i_IsDown)
         {
             if (i_IsDown && !Input.s_IsMouseHeld)
@@ -48,9 +42,7 @@ namespace UnityEngine
             Input.s_KeysWaiting.Add(i_Key);
         }
 
-        // A clean engine: every object goes (with OnDisable and OnDestroy, kept ones and prefabs
-        // too), and PlayerPrefs, time, input, the active scene and isEditor start again. Registered
-        // scenes stay.
+        // Every object goes, and all state starts again except the registered scenes.
         public static void Reset()
         {
             World.DestroyRoots(t_Root => true);
@@ -63,6 +55,7 @@ namespace UnityEngine
             Time.s_FrameCount = 0;
             Input.Clear();
             Application.isEditor = false;
+            Advertisements.Advertisement.isInitialized = false;
             SceneManager.s_ActiveName = string.Empty;
         }
     }

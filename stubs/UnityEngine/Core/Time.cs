@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Time: each frame lasts 1/60 s, and time adds the frames up.
+// Stand-in for UnityEngine's Time: each frame lasts 1/60 s.
 namespace UnityEngine
 {
     public static class Time

@@ -1,12 +1,12 @@
-// Stand-in for UnityEngine's Transform: position, rotation and scale relative to a parent, and the
-// children. World position = parent's position + parent's rotation * (parent's scale * local position).
+// Stand-in for UnityEngine's Transform. World position = parent's position + parent's rotation *
+// (parent's scale * local position).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Transform : Component
     {
-        internal Vector3 m_LocalPosition = Vector3.zero;
+        internal Vector3 m_LocalPosition;
         internal Quaternion m_LocalRotation = Quaternion.identity;
         internal Vector3 m_LocalScale = Vector3.one;
         internal Transform m_Parent;
@@ -16,12 +16,6 @@ namespace UnityEngine
         {
             get { return m_LocalPosition; }
             set { m_LocalPosition = value; }
-        }
-
-        public Quaternion localRotation
-        {
-            get { return m_LocalRotation; }
-            set { m_LocalRotation = value; }
         }
 
         public Vector3 localScale
@@ -67,31 +61,21 @@ namespace UnityEngine
         public Transform parent
         {
             get { return m_Parent; }
-            set { SetParent(value, true); }
-        }
-
-        public void SetParent(Transform i_Parent)
-        {
-            SetParent(i_Parent, true);
-        }
-
-        public void SetParent(Transform i_Parent, bool i_WorldPositionStays)
-        {
-            if (ReferenceEquals(i_Parent, m_Parent))
+            set
             {
-                return;
-            }
-            Vector3 t_Position = position;
-            Quaternion t_Rotation = rotation;
-            Vector3 t_Scale = worldScale;
-            link(i_Parent);
-            if (i_WorldPositionStays)
-            {
+                if (ReferenceEquals(value, m_Parent))
+                {
+                    return;
+                }
+                Vector3 t_Position = position;
+                Quaternion t_Rotation = rotation;
+                Vector3 t_Scale = worldScale;
+                link(value);
                 position = t_Position;
                 rotation = t_Rotation;
                 m_LocalScale = m_Parent == null ? t_Scale : divide(t_Scale, m_Parent.worldScale);
+                World.Refresh(gameObject);
             }
-            World.Refresh(gameObject);
         }
 
         public int childCount
@@ -110,7 +94,7 @@ namespace UnityEngine
             m_LocalRotation = m_LocalRotation * Quaternion.Euler(i_EulerAngles.x, i_EulerAngles.y, i_EulerAngles.z);
         }
 
-        // Moves this object under the parent (or to the scene's roots) with no other change.
+        // Under the parent (or to the roots) with no other change.
         internal void link(Transform i_Parent)
         {
             unlink();
@@ -138,7 +122,7 @@ namespace UnityEngine
             m_Parent = null;
         }
 
-        // The scale along the object's own axes, ignoring any skew that rotated parents give.
+        // Along the object's own axes, ignoring any skew that rotated parents give.
         internal Vector3 worldScale
         {
             get { return m_Parent == null ? m_LocalScale : multiply(m_Parent.worldScale, m_LocalScale); }

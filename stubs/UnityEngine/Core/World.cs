@@ -1,17 +1,16 @@
-// The stand-in's own: the scene's objects and their life cycle (Awake, OnEnable, OnDisable,
-// OnDestroy), as Unity keeps them inside the engine.
+// The stand-in's own: the scene's objects and their life cycle (Awake, OnEnable, OnDisable, OnDestroy).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     internal static class World
     {
-        // The objects without a parent, prefabs and kept ones included, in creation order.
+        // Prefabs and kept ones included, in creation order.
         internal static List<GameObject> s_Roots = new List<GameObject>();
         internal static List<MonoBehaviour> s_PendingStarts = new List<MonoBehaviour>();
         internal static List<Object> s_PendingDestroys = new List<Object>();
 
-        // The active objects, in hierarchy order.
+        // In hierarchy order.
         internal static List<GameObject> ActiveObjects()
         {
             List<GameObject> t_Objects = new List<GameObject>();
@@ -34,7 +33,6 @@ namespace UnityEngine
             }
         }
 
-        // The object and all below it, depth first.
         internal static List<GameObject> Subtree(GameObject i_Object)
         {
             List<GameObject> t_Objects = new List<GameObject> { i_Object };
@@ -48,7 +46,6 @@ namespace UnityEngine
             return t_Objects;
         }
 
-        // Brings every behaviour of the object and below up to date with whether it is active.
         internal static void Refresh(GameObject i_Object)
         {
             foreach (Component t_Component in i_Object.m_Components.ToArray())
@@ -64,8 +61,7 @@ namespace UnityEngine
             }
         }
 
-        // Awake once the object is first active; OnEnable when it goes live (enabled on an active
-        // object), OnDisable when it stops being so. An inactive object's coroutines stop.
+        // Awake once first active; OnEnable when enabled on an active object, OnDisable when no longer.
         internal static void Refresh(MonoBehaviour i_Behaviour)
         {
             if (i_Behaviour.m_IsDestroyed)
@@ -111,21 +107,13 @@ namespace UnityEngine
             {
                 destroyObject(t_Object);
             }
-            else if (i_Object is Component t_Component)
+            else if (i_Object is Component t_Component && !(t_Component is Transform))
             {
-                // A Transform goes only with its object.
-                if (!(t_Component is Transform))
-                {
-                    destroyComponent(t_Component);
-                }
-            }
-            else if (!ReferenceEquals(i_Object, null))
-            {
-                i_Object.m_IsDestroyed = true;
+                destroyComponent(t_Component);
             }
         }
 
-        // OnDisable, then OnDestroy (for those that had Awake), children too; then it leaves its parent.
+        // OnDisable, then OnDestroy (for those that had Awake), children too.
         private static void destroyObject(GameObject i_Object)
         {
             if (i_Object.m_IsDestroyed || i_Object.m_IsDying)
@@ -179,7 +167,7 @@ namespace UnityEngine
             i_Component.m_IsDestroyed = true;
         }
 
-        // The end of the frame: what Destroy asked for, and what OnDestroy asked for meanwhile.
+        // Also what OnDestroy asks for meanwhile.
         internal static void FlushDestroys()
         {
             while (s_PendingDestroys.Count > 0)
@@ -193,8 +181,7 @@ namespace UnityEngine
             }
         }
 
-        // Every root that passes the filter goes at once; OnDestroy may make new objects, so it
-        // goes round a few times.
+        // OnDestroy may make new objects, so it goes round a few times.
         internal static void DestroyRoots(System.Predicate<GameObject> i_Filter)
         {
             for (int t_Round = 0; t_Round < 10; t_Round++)

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Color: red, green, blue and alpha in [0, 1].
+// Stand-in for UnityEngine.Color.
 namespace UnityEngine
 {
     public struct Color

@@ -1,13 +1,12 @@
-// Stand-in for UnityEngine.Mathf: float maths.
+// Stand-in for UnityEngine.Mathf.
 using System;
 
 namespace UnityEngine
 {
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
+        public const float Deg2Rad = (float)Math.PI / 180f;
+        public const float Rad2Deg = 180f / (float)Math.PI;
 
         public static float Sqrt(float i_F) { return (float)Math.Sqrt(i_F); }
         public static float Sin(float i_F) { return (float)Math.Sin(i_F); }

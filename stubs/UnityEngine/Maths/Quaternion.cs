@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine.Quaternion: a rotation. Euler angles are in degrees and are applied
-// about z, then x, then y.
+// Stand-in for UnityEngine.Quaternion. Euler angles are in degrees, applied about z, then x, then y.
 using System;
 
 namespace UnityEngine
@@ -31,36 +30,14 @@ namespace UnityEngine
             return Euler(i_Euler.x, i_Euler.y, i_Euler.z);
         }
 
-        // Each angle in [0, 360).
+        // Each angle in [0, 360); x of +-90 (gimbal lock) is not handled.
         public Vector3 eulerAngles
         {
             get
             {
-                // Rows of the rotation matrix that the angles are read from.
-                float t_M02 = 2 * (x * z + w * y);
-                float t_M10 = 2 * (x * y + w * z);
-                float t_M11 = 1 - 2 * (x * x + z * z);
-                float t_M12 = 2 * (y * z - w * x);
-                float t_M22 = 1 - 2 * (x * x + y * y);
-
-                float t_SinX = Math.Clamp(-t_M12, -1f, 1f);
-                float t_X = (float)Math.Asin(t_SinX);
-                float t_Y;
-                float t_Z;
-                if (Math.Abs(t_SinX) < 0.99999f)
-                {
-                    t_Y = (float)Math.Atan2(t_M02, t_M22);
-                    t_Z = (float)Math.Atan2(t_M10, t_M11);
-                }
-                else
-                {
-                    // Looking straight up or down: y and z turn about the same axis, so z is 0.
-                    float t_M00 = 1 - 2 * (y * y + z * z);
-                    float t_M20 = 2 * (x * z - w * y);
-                    t_Y = (float)Math.Atan2(-t_M20, t_M00);
-                    t_Z = 0;
-                }
-
+                float t_X = (float)Math.Asin(Math.Clamp(-2 * (y * z - w * x), -1f, 1f));
+                float t_Y = (float)Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                float t_Z = (float)Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
                 return new Vector3(wrap(t_X * Mathf.Rad2Deg), wrap(t_Y * Mathf.Rad2Deg), wrap(t_Z * Mathf.Rad2Deg));
             }
         }
@@ -71,7 +48,6 @@ namespace UnityEngine
             return new Quaternion(-i_Rotation.x / t_Norm, -i_Rotation.y / t_Norm, -i_Rotation.z / t_Norm, i_Rotation.w / t_Norm);
         }
 
-        // i_B first, then i_A.
         public static Quaternion operator *(Quaternion i_A, Quaternion i_B)
         {
             return new Quaternion(

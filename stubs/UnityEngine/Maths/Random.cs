@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Random: random numbers from one System.Random.
+// Stand-in for UnityEngine.Random.
 namespace UnityEngine
 {
     public static class Random

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Rect: a rectangle from its corner (x, y), width and height.
+// Stand-in for UnityEngine.Rect.
 namespace UnityEngine
 {
     public struct Rect

@@ -1,10 +1,10 @@
-// Stand-in for UnityEngine.Vector2: a 2D vector of floats.
+// Stand-in for UnityEngine.Vector2.
 using System;
 using System.Globalization;
 
 namespace UnityEngine
 {
-    public struct Vector2 : IEquatable<Vector2>
+    public struct Vector2
     {
         public float x;
         public float y;
@@ -17,13 +17,11 @@ namespace UnityEngine
 
         public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static Vector2 one { get { return new Vector2(1, 1); } }
-        public static Vector2 right { get { return new Vector2(1, 0); } }
-        public static Vector2 up { get { return new Vector2(0, 1); } }
 
         public float sqrMagnitude { get { return x * x + y * y; } }
         public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 
-        // A vector too short to have a direction normalizes to zero.
+        // Too short to have a direction: zero.
         public Vector2 normalized
         {
             get
@@ -44,18 +42,11 @@ namespace UnityEngine
             y = i_Y;
         }
 
-        // Unsigned angle in degrees between two directions.
-        public static float Angle(Vector2 i_From, Vector2 i_To)
-        {
-            return Vector3.Angle(i_From, i_To);
-        }
-
         public static Vector2 operator +(Vector2 i_A, Vector2 i_B) { return new Vector2(i_A.x + i_B.x, i_A.y + i_B.y); }
         public static Vector2 operator -(Vector2 i_A, Vector2 i_B) { return new Vector2(i_A.x - i_B.x, i_A.y - i_B.y); }
         public static Vector2 operator -(Vector2 i_A) { return new Vector2(-i_A.x, -i_A.y); }
         public static Vector2 operator *(Vector2 i_A, float i_D) { return new Vector2(i_A.x * i_D, i_A.y * i_D); }
         public static Vector2 operator *(float i_D, Vector2 i_A) { return new Vector2(i_A.x * i_D, i_A.y * i_D); }
-        // Component by component.
         public static Vector2 operator *(Vector2 i_A, Vector2 i_B) { return new Vector2(i_A.x * i_B.x, i_A.y * i_B.y); }
         public static Vector2 operator /(Vector2 i_A, float i_D) { return new Vector2(i_A.x / i_D, i_A.y / i_D); }
 
@@ -66,8 +57,7 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 i_V) { return new Vector3(i_V.x, i_V.y, 0); }
         public static implicit operator Vector2(Vector3 i_V) { return new Vector2(i_V.x, i_V.y); }
 
-        public bool Equals(Vector2 i_Other) { return x.Equals(i_Other.x) && y.Equals(i_Other.y); }
-        public override bool Equals(object i_Other) { return i_Other is Vector2 t_V && Equals(t_V); }
+        public override bool Equals(object i_Other) { return i_Other is Vector2 t_V && x.Equals(t_V.x) && y.Equals(t_V.y); }
         public override int GetHashCode() { return HashCode.Combine(x, y); }
 
         public override string ToString()

@@ -1,10 +1,10 @@
-// Stand-in for UnityEngine.Vector3: a 3D vector of floats.
+// Stand-in for UnityEngine.Vector3.
 using System;
 using System.Globalization;
 
 namespace UnityEngine
 {
-    public struct Vector3 : IEquatable<Vector3>
+    public struct Vector3
     {
         public float x;
         public float y;
@@ -20,13 +20,12 @@ namespace UnityEngine
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 
-        // A vector too short to have a direction normalizes to zero.
+        // Too short to have a direction: zero.
         public Vector3 normalized
         {
             get
@@ -36,19 +35,7 @@ namespace UnityEngine
             }
         }
 
-        public void Normalize()
-        {
-            this = normalized;
-        }
-
-        public void Set(float i_X, float i_Y, float i_Z)
-        {
-            x = i_X;
-            y = i_Y;
-            z = i_Z;
-        }
-
-        // Unsigned angle in degrees between two directions; 0 when either is too short.
+        // Unsigned, in degrees; 0 when either is too short.
         public static float Angle(Vector3 i_From, Vector3 i_To)
         {
             float t_Lengths = (float)Math.Sqrt(i_From.sqrMagnitude * i_To.sqrMagnitude);
@@ -72,8 +59,7 @@ namespace UnityEngine
         public static bool operator ==(Vector3 i_A, Vector3 i_B) { return (i_A - i_B).sqrMagnitude < 1e-10f; }
         public static bool operator !=(Vector3 i_A, Vector3 i_B) { return !(i_A == i_B); }
 
-        public bool Equals(Vector3 i_Other) { return x.Equals(i_Other.x) && y.Equals(i_Other.y) && z.Equals(i_Other.z); }
-        public override bool Equals(object i_Other) { return i_Other is Vector3 t_V && Equals(t_V); }
+        public override bool Equals(object i_Other) { return i_Other is Vector3 t_V && x.Equals(t_V.x) && y.Equals(t_V.y) && z.Equals(t_V.z); }
         public override int GetHashCode() { return HashCode.Combine(x, y, z); }
 
         public override string ToString()

@@ -1,45 +1,19 @@
-// Stand-in for UnityEngine.Collider2D, BoxCollider2D and CircleCollider2D: shapes as data (the host
-// reports contacts; Physics2D.RaycastAll reads the circles).
+// Stand-in for UnityEngine.Collider2D, BoxCollider2D and CircleCollider2D: shapes as data.
 namespace UnityEngine
 {
     public class Collider2D : Behaviour
     {
-        [SerializeField] private bool m_IsTrigger;
-        [SerializeField] private Vector2 m_Offset;
-
-        public bool isTrigger
-        {
-            get { return m_IsTrigger; }
-            set { m_IsTrigger = value; }
-        }
-
-        // The shape's centre from the transform's position.
-        public Vector2 offset
-        {
-            get { return m_Offset; }
-            set { m_Offset = value; }
-        }
+        public bool isTrigger { get; set; }
+        public Vector2 offset { get; set; }
     }
 
     public class BoxCollider2D : Collider2D
     {
-        [SerializeField] private Vector2 m_Size = new Vector2(1, 1);
-
-        public Vector2 size
-        {
-            get { return m_Size; }
-            set { m_Size = value; }
-        }
+        public Vector2 size { get; set; } = new Vector2(1, 1);
     }
 
     public class CircleCollider2D : Collider2D
     {
-        [SerializeField] private float m_Radius = 0.5f;
-
-        public float radius
-        {
-            get { return m_Radius; }
-            set { m_Radius = value; }
-        }
+        public float radius { get; set; } = 0.5f;
     }
 }

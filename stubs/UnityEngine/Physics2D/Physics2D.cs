@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine.Physics2D and RaycastHit2D: gravity, and rays cast against the circle
-// colliders of the scene.
+// Stand-in for UnityEngine.Physics2D and RaycastHit2D.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,35 +7,24 @@ namespace UnityEngine
 {
     public struct RaycastHit2D
     {
-        private Collider2D m_Collider;
-        private Vector2 m_Point;
-        private float m_Distance;
+        internal float m_Distance;
 
         internal RaycastHit2D(Collider2D i_Collider, Vector2 i_Point, float i_Distance)
         {
-            m_Collider = i_Collider;
-            m_Point = i_Point;
+            collider = i_Collider;
+            point = i_Point;
             m_Distance = i_Distance;
         }
 
-        public Collider2D collider { get { return m_Collider; } }
-        public Vector2 point { get { return m_Point; } }
-        public float distance { get { return m_Distance; } }
+        public Collider2D collider { get; }
+        public Vector2 point { get; }
     }
 
     public static class Physics2D
     {
-        private static Vector2 s_Gravity = new Vector2(0, -9.81f);
+        public static Vector2 gravity { get; } = new Vector2(0, -9.81f);
 
-        public static Vector2 gravity
-        {
-            get { return s_Gravity; }
-            set { s_Gravity = value; }
-        }
-
-        // Hits on the enabled circle colliders of active objects, nearest first. A circle's centre is
-        // its transform's position plus its offset; its radius is scaled by the transform's x scale.
-        // A ray that starts inside a circle hits it at the start, at distance 0.
+        // Enabled circles, nearest first; the radius scales with x. A ray from inside hits at distance 0.
         public static RaycastHit2D[] RaycastAll(Vector2 i_Origin, Vector2 i_Direction, float i_Distance)
         {
             List<RaycastHit2D> t_Hits = new List<RaycastHit2D>();
@@ -71,8 +59,8 @@ namespace UnityEngine
                 }
             }
 
-            // OrderBy is stable, so equal distances keep the hierarchy order.
-            return t_Hits.OrderBy(i_Hit => i_Hit.distance).ToArray();
+            // Stable: equal distances keep the hierarchy order.
+            return t_Hits.OrderBy(i_Hit => i_Hit.m_Distance).ToArray();
         }
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for UnityEngine.Rigidbody2D and its enums: a body that falls and moves by its velocity,
-// with no collision detection (the host reports contacts).
+// Stand-in for UnityEngine.Rigidbody2D and its enums, with no collision detection.
 using System;
 
 namespace UnityEngine
@@ -16,43 +15,23 @@ namespace UnityEngine
     {
         None = 0,
         FreezePositionX = 1,
-        FreezePositionY = 2,
-        FreezeRotation = 4,
-        FreezeAll = FreezePositionX | FreezePositionY | FreezeRotation
+        FreezePositionY = 2
     }
 
     public class Rigidbody2D : Component
     {
-        [SerializeField] private RigidbodyType2D m_BodyType = RigidbodyType2D.Dynamic;
-        [SerializeField] private RigidbodyConstraints2D m_Constraints = RigidbodyConstraints2D.None;
-        private Vector2 m_Velocity;
+        public RigidbodyType2D bodyType { get; set; } = RigidbodyType2D.Dynamic;
+        public RigidbodyConstraints2D constraints { get; set; }
+        public Vector2 velocity { get; set; }
 
-        public RigidbodyType2D bodyType
-        {
-            get { return m_BodyType; }
-            set { m_BodyType = value; }
-        }
-
-        public RigidbodyConstraints2D constraints
-        {
-            get { return m_Constraints; }
-            set { m_Constraints = value; }
-        }
-
-        public Vector2 velocity
-        {
-            get { return m_Velocity; }
-            set { m_Velocity = value; }
-        }
-
-        // The transform's position; setting it keeps the transform's z.
+        // Setting it keeps the transform's z.
         public Vector2 position
         {
             get { return transform.position; }
             set { transform.position = new Vector3(value.x, value.y, transform.position.z); }
         }
 
-        // Degrees about z, read from and written to the transform.
+        // Degrees about z.
         public float rotation
         {
             get { return transform.eulerAngles.z; }
@@ -63,29 +42,30 @@ namespace UnityEngine
             }
         }
 
-        // The stand-in's own: the frame loop calls it right after FixedUpdate. A Dynamic body gains
-        // gravity (its frozen axes keep no speed); every body that is not Static moves by its velocity.
+        // The stand-in's own, after FixedUpdate: a Dynamic body falls (frozen axes keep no speed); all but
+        // Static ones move.
         internal void Step(float i_DeltaTime)
         {
-            if (m_BodyType == RigidbodyType2D.Static)
+            if (bodyType == RigidbodyType2D.Static)
             {
                 return;
             }
 
-            if (m_BodyType == RigidbodyType2D.Dynamic)
+            if (bodyType == RigidbodyType2D.Dynamic)
             {
-                m_Velocity += Physics2D.gravity * i_DeltaTime;
-                if ((m_Constraints & RigidbodyConstraints2D.FreezePositionX) != 0)
+                Vector2 t_Velocity = velocity + Physics2D.gravity * i_DeltaTime;
+                if ((constraints & RigidbodyConstraints2D.FreezePositionX) != 0)
                 {
-                    m_Velocity.x = 0;
+                    t_Velocity.x = 0;
                 }
-                if ((m_Constraints & RigidbodyConstraints2D.FreezePositionY) != 0)
+                if ((constraints & RigidbodyConstraints2D.FreezePositionY) != 0)
                 {
-                    m_Velocity.y = 0;
+                    t_Velocity.y = 0;
                 }
+                velocity = t_Velocity;
             }
 
-            position += m_Velocity * i_DeltaTime;
+            position += velocity * i_DeltaTime;
         }
     }
 }

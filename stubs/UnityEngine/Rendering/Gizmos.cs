@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Gizmos: editor drawing, which does nothing outside the editor.
+// Stand-in for UnityEngine.Gizmos: editor drawing, which does nothing here.
 namespace UnityEngine
 {
     public static class Gizmos

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.ParticleSystem: the component exists, nothing is emitted.
+// Stand-in for UnityEngine.ParticleSystem: emits nothing.
 namespace UnityEngine
 {
     public class ParticleSystem : Component

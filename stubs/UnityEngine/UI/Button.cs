@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.Button: a clickable UI element; the host invokes onClick.
+// Stand-in for UnityEngine.UI.Button: the host invokes onClick.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -18,7 +18,6 @@ namespace UnityEngine.UI
                 m_Listeners.Add(i_Listener);
             }
 
-            // Calls the listeners in the order they were added.
             public void Invoke()
             {
                 foreach (UnityAction t_Listener in m_Listeners.ToArray())
@@ -28,14 +27,9 @@ namespace UnityEngine.UI
             }
         }
 
-        [SerializeField] private bool m_Interactable = true;
-        [SerializeField] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-        public bool interactable
-        {
-            get { return m_Interactable; }
-            set { m_Interactable = value; }
-        }
+        public bool interactable { get; set; } = true;
 
         public ButtonClickedEvent onClick
         {
