@@ -8,7 +8,7 @@ public class AudioTests
     /// Two music tracks in the settings (the game's own file has none) before the manager wakes,
     /// playing two of the sounds' clips.
     /// </summary>
-    public static void AddMusic()
+    internal static void AddMusic()
     {
         MKAudioManagerSetting t_Setting = MKAudioManagerSetting.Instance;
         t_Setting.Musics = new[] {
@@ -17,7 +17,7 @@ public class AudioTests
         };
     }
 
-    public static AudioSource Source(string i_Music)
+    internal static AudioSource Source(string i_Music)
     {
         AudioClip t_Clip = MKAudioManagerSetting.Instance.Musics.First(t => t.Name == i_Music).Clip;
         return MKAudioManager.Instance.GetComponents<AudioSource>().First(t => t.loop && t.clip == t_Clip);

@@ -29,11 +29,6 @@ namespace DG.Tweening
             {
                 return;
             }
-            if (i_Complete && m_Loops >= 0)
-            {
-                // To its end at once, with OnComplete.
-                advance(1e9f);
-            }
             m_IsAlive = false;
             onKill();
         }

@@ -13,10 +13,6 @@ namespace UnityEngine
         internal bool m_IsKeptOnLoad;
         internal bool m_IsPrefab;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string i_Name)
         {
             name = i_Name;

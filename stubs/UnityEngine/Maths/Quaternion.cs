@@ -25,11 +25,6 @@ namespace UnityEngine
             return axisAngle(0, 1, 0, i_Y) * axisAngle(1, 0, 0, i_X) * axisAngle(0, 0, 1, i_Z);
         }
 
-        public static Quaternion Euler(Vector3 i_Euler)
-        {
-            return Euler(i_Euler.x, i_Euler.y, i_Euler.z);
-        }
-
         // Each angle in [0, 360); x of +-90 (gimbal lock) is not handled.
         public Vector3 eulerAngles
         {

@@ -16,7 +16,6 @@ namespace UnityEngine
         }
 
         public static Vector2 zero { get { return new Vector2(0, 0); } }
-        public static Vector2 one { get { return new Vector2(1, 1); } }
 
         public float sqrMagnitude { get { return x * x + y * y; } }
         public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
@@ -44,7 +43,6 @@ namespace UnityEngine
 
         public static Vector2 operator +(Vector2 i_A, Vector2 i_B) { return new Vector2(i_A.x + i_B.x, i_A.y + i_B.y); }
         public static Vector2 operator -(Vector2 i_A, Vector2 i_B) { return new Vector2(i_A.x - i_B.x, i_A.y - i_B.y); }
-        public static Vector2 operator -(Vector2 i_A) { return new Vector2(-i_A.x, -i_A.y); }
         public static Vector2 operator *(Vector2 i_A, float i_D) { return new Vector2(i_A.x * i_D, i_A.y * i_D); }
         public static Vector2 operator *(float i_D, Vector2 i_A) { return new Vector2(i_A.x * i_D, i_A.y * i_D); }
         public static Vector2 operator *(Vector2 i_A, Vector2 i_B) { return new Vector2(i_A.x * i_B.x, i_A.y * i_B.y); }
