@@ -159,10 +159,8 @@ public static class MainScene
         switch (i_Number)
         {
             case 1:
-                LineHelp t_Help = line<LineHelp>("HelpLine", t_Parent);
-                t_Help.transform.position = new Vector3(-1, 0, 0);
-                t_Help.Right.position = new Vector3(0.5f, -1, 0);
-                t_Help.Velocity = 2;
+                helpLine("HelpLine", t_Parent, 0, new Vector3(-1, 0, 0), new Vector3(0.5f, -1, 0));
+                helpLine("HelpLine2", t_Parent, 1, new Vector3(0.5f, -2, 0), new Vector3(1.5f, -3, 0));
                 GameObject t_Obstacle = make("Obstacle", t_Parent, -2, -2);
                 t_Obstacle.AddComponent<BoxCollider2D>().size = new Vector2(1, 0.3f);
                 t_Obstacle.AddComponent<Obstacle>();
@@ -250,6 +248,18 @@ public static class MainScene
         t_Hand.AddComponent<SpriteRenderer>().sprite = sprite("Hand", 60, 60);
         t_Script.Hand = t_Hand.transform;
         return t_Script;
+    }
+
+    /// <summary>
+    /// One step of the level's help: its hand draws the line once the steps before it are drawn.
+    /// </summary>
+    private static void helpLine(string i_Name, Transform i_Parent, int i_HelpId, Vector3 i_Start, Vector3 i_End)
+    {
+        LineHelp t_Help = line<LineHelp>(i_Name, i_Parent);
+        t_Help.transform.position = i_Start;
+        t_Help.Right.position = i_End;
+        t_Help.Velocity = 2;
+        t_Help.HelpId = i_HelpId;
     }
 
     private static GameObject levelSelectItem()

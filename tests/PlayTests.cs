@@ -248,13 +248,18 @@ public class PlayTests
         Assert.True(Play.Shown("HelpLine") && Play.Shown("HelpLineHand"));
         Assert.Equal(1, Singleton<Managers>.Instance.Global.Storage.StorageData.TotalVideosWatched);
         Vector3 t_Hand = Play.Find("HelpLineHand").transform.position;
+        Vector3 t_NextHand = Play.Find("HelpLine2Hand").transform.position;
         Play.Do("wait 0.3");
         Assert.NotEqual(t_Hand, Play.Find("HelpLineHand").transform.position);
+        Assert.Equal(t_NextHand, Play.Find("HelpLine2Hand").transform.position);
 
         Play.Do("click RestartButton");
         Assert.True(Play.Shown("HelpLine"));
         Play.DrawLine();
         Assert.False(Play.Shown("HelpLine"));
+        t_NextHand = Play.Find("HelpLine2Hand").transform.position;
+        Play.Do("wait 0.3");
+        Assert.NotEqual(t_NextHand, Play.Find("HelpLine2Hand").transform.position);
     }
 
     [Fact]
