@@ -26,7 +26,6 @@ namespace LorvaTor
             Global.Ads = new UnityVideo();
             Global.Ads.Init(GameSettings.Instance.UnityAds.PlaceIdAndroid, GameSettings.Instance.UnityAds.PlaceIdIOS);
 
-            // Added last: its attach reads Global.Storage.
             Global.Level = gameObject.AddComponent<GameManagerBase>();
         }
     }
