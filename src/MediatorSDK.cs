@@ -56,12 +56,13 @@ public class MediatorSDK : IMediator
             || LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global == null
             || LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global.Ads == null)
         {
-            LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global.Analytics.
+            LorvaTor.Singleton<LorvaTor.Managers>.Instance?.Global?.Analytics?.
                 LogEvent("TroubleShoot",
                 string.Format("ManagersInstance: {0} Global: {1} Global: {2}",
                 LorvaTor.Singleton<LorvaTor.Managers>.Instance != null,
-                LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global != null,
-                LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global.Ads != null), "None", 0);
+                LorvaTor.Singleton<LorvaTor.Managers>.Instance?.Global != null,
+                LorvaTor.Singleton<LorvaTor.Managers>.Instance?.Global?.Ads != null), "None", 0);
+            return;
         }
 
         LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global.Ads.ShowRewardVideo(i_Callback, null, null);

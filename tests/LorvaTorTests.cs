@@ -231,6 +231,11 @@ public class LorvaTorTests
         string t_Reward = null;
         t_Mediator.ShowRewardVideo(t => t_Reward = t);
         Assert.Equal("UnityAds", t_Reward);
+
+        global().Ads = null;
+        t_Mediator.ShowRewardVideo(t => t_Reward = "again");
+        Assert.Contains("Analytics TroubleShoot ManagersInstance: True Global: True Global: False", Play.Said);
+        Assert.Equal("UnityAds", t_Reward);
     }
 
     [Fact]
