@@ -30,11 +30,7 @@ namespace LorvaTor
 
         private void OnDestroy()
         {
-            // The manager may have gone first, when a test or a reset clears every object.
-            if (m_LifeCycleManager != null)
-            {
-                m_LifeCycleManager.Detach(this);
-            }
+            m_LifeCycleManager.Detach(this);
         }
     }
 }
