@@ -41,20 +41,20 @@ public class Goal : MonoBehaviour
     {
         GameWinAnimation.GameWinParticles.gameObject.SetActive(true);
 
-        Vector2 i_Direction = new Vector2(Mathf.Cos(Mathf.Deg2Rad * transform.eulerAngles.z), 
-            Mathf.Sin(Mathf.Deg2Rad * transform.eulerAngles.z)); ;
+        Vector2 direction = new Vector2(Mathf.Cos(Mathf.Deg2Rad * transform.eulerAngles.z), 
+            Mathf.Sin(Mathf.Deg2Rad * transform.eulerAngles.z));
 
         if (transform.localScale.x > 0)
         {
-            i_Direction.x = -i_Direction.x;
-            i_Direction.y = -i_Direction.y;
+            direction.x = -direction.x;
+            direction.y = -direction.y;
         }
 
         float moveDist = 100;
 
         GetComponent<Rigidbody2D>()
-            .DOMove(new Vector2(transform.position.x + i_Direction.x * moveDist,
-            transform.position.y + i_Direction.y * moveDist), moveDist / GameWinAnimation.Velocity);
+            .DOMove(new Vector2(transform.position.x + direction.x * moveDist,
+            transform.position.y + direction.y * moveDist), moveDist / GameWinAnimation.Velocity);
 
         GameWinAnimation.Wheel01.DOLocalRotate(new Vector3(0, 0, 360), GameWinAnimation.WheelTime, RotateMode.FastBeyond360).SetLoops(-1, LoopType.Incremental);
         GameWinAnimation.Wheel02.DOLocalRotate(new Vector3(0, 0, 360), GameWinAnimation.WheelTime, RotateMode.FastBeyond360).SetLoops(-1, LoopType.Incremental);
