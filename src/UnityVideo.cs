@@ -85,12 +85,12 @@ public class UnityVideo
             m_RewardVideoSuccess = null;
         }
         else if (i_Result == ShowResult.Skipped) {
-            UnityEngine.Debug.LogError(string.Format("UnityAds-HandleShowResult(), [Skip] Video closed event received"));
+            UnityEngine.Debug.LogError("UnityAds-HandleShowResult(), [Skip] Video closed event received");
 
             LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global.Analytics.LogEvent("Ads", "UnityAds", "VideoClosed", 0);
         }
         else if (i_Result == ShowResult.Failed) {
-            UnityEngine.Debug.LogError(string.Format("UnityAds-HandleShowResult(), [Fail] Video Failed to load event received"));
+            UnityEngine.Debug.LogError("UnityAds-HandleShowResult(), [Fail] Video Failed to load event received");
 
             LorvaTor.Singleton<LorvaTor.Managers>.Instance.Global.Analytics.LogEvent("Ads", "UnityAds", "VideoFailedToLoad", 0);
         }
@@ -102,12 +102,8 @@ public class UnityVideo
     /// </summary>
     public bool IsRewardVideoAvailable()
     {
-        bool isAvailable = false;
-
         // Both checks are needed: the ad must be initialized and ready.
-        isAvailable = Advertisement.isInitialized == true && Advertisement.IsReady() == true;
-
-        return isAvailable;
+        return Advertisement.isInitialized == true && Advertisement.IsReady() == true;
     }
     #endregion // Public methods
 }
