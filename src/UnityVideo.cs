@@ -57,14 +57,14 @@ public class UnityVideo
                 HandleShowResult(ShowResult.Finished);
             }
             else {
-                UnityEngine.Debug.LogError("UnityVideo-ShowReward(), Showing UnityAds Reward Video");
+                UnityEngine.Debug.LogError("UnityVideo-ShowRewardVideo(), Showing UnityAds Reward Video");
                 Advertisement.Show(m_PlacementId, options);
             }
 
         }
         else {
             // When no ad is available, none of the callbacks run, including the end callback.
-            UnityEngine.Debug.LogError("UnityVideo-ShowReward(), RewardVideo is not available");
+            UnityEngine.Debug.LogError("UnityVideo-ShowRewardVideo(), RewardVideo is not available");
         }
     }
 
