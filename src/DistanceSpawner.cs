@@ -15,14 +15,12 @@ public class DistanceSpawner : MonoBehaviour {
 
         this.transform.RemoveAllChild();
 
-        float t_Position = 0;
-
-        t_Position = Random.Range(-(this.Distance.Min + this.Distance.Max) * 0.5f, +(this.Distance.Min + this.Distance.Max) * 0.5f);
+        float t_Position = Random.Range(-(this.Distance.Min + this.Distance.Max) * 0.5f, +(this.Distance.Min + this.Distance.Max) * 0.5f);
         int i = this.Count.Value;
         while (i > 0) {
             i--;
-            GameObject t_Line = Instantiate(this.ObjectPrefab, this.transform);
-            t_Line.transform.localPosition = new Vector3(0, t_Position, 0);
+            GameObject t_Object = Instantiate(this.ObjectPrefab, this.transform);
+            t_Object.transform.localPosition = new Vector3(0, t_Position, 0);
             t_Position += this.Distance.Value;
         }
     }
