@@ -23,8 +23,8 @@ public class LevelSelectContent : MonoBehaviour
             transform.RemoveAllChild();
             // Integer ceiling division before conversion: 10 levels at 4 per row gives 13 / 4 = 3
             // rows.
-            float RowsCount = (LevelsList.Levels.Count + CountItemsInRow - 1) / CountItemsInRow;
-            float height = (RowsCount - 1) * IndentItemBetween + IndentBegin + IndentEnd;
+            float rowsCount = (LevelsList.Levels.Count + CountItemsInRow - 1) / CountItemsInRow;
+            float height = (rowsCount - 1) * IndentItemBetween + IndentBegin + IndentEnd;
             GetComponent<RectTransform>().sizeDelta = new Vector2(GetComponent<RectTransform>().sizeDelta.x, height);
             for (int i = 0; i < LevelsList.Levels.Count; i++)
             {
