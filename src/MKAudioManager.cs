@@ -111,19 +111,19 @@ public class MKAudioManager : MKSingletonMB<MKAudioManager>
     /// Name of audio file.
     public void                 PlayMusic           (string i_Name)         {
         MusicPlayData tempMusic = null;
-        foreach (var mud in m_MusicPlayDatas){
-            if (mud.Name.Equals(i_Name)){
-                tempMusic = mud;
+        foreach (var music in m_MusicPlayDatas){
+            if (music.Name.Equals(i_Name)){
+                tempMusic = music;
                 break;
             }
         }
 
         if (tempMusic != null){
             if (!tempMusic.IsPlaying){
-                foreach (var mud in m_MusicPlayDatas){
-                    if (mud.IsPlaying){
-                        mud.Source.Stop();
-                        mud.IsPlaying = false;
+                foreach (var music in m_MusicPlayDatas){
+                    if (music.IsPlaying){
+                        music.Source.Stop();
+                        music.IsPlaying = false;
                     }
                 }
 
@@ -152,8 +152,8 @@ public class MKAudioManager : MKSingletonMB<MKAudioManager>
 
         m_SoundPlayDatas = new List<SoundPlayData>();
 
-        foreach (var sounds in m_AudioManagerSetting.Sounds){
-            m_SoundPlayDatas.Add(CreateSound(sounds));
+        foreach (var soundData in m_AudioManagerSetting.Sounds){
+            m_SoundPlayDatas.Add(CreateSound(soundData));
         }
 
         m_MusicPlayDatas = new List<MusicPlayData>();
