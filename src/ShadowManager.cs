@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class ShadowManager 
 {
-    private static int m_Z = 0;
+    private static int s_Z = 0;
 
     public static int GetNewZ()
     {
-        return m_Z++;
+        return s_Z++;
     }
 }
