@@ -58,9 +58,9 @@ namespace LorvaTor
         {
             foreach (LifeCycleAttacher t_Attacher in m_Attachers.ToArray())
             {
-                if (t_Attacher is IGameLoopEvents && !(t_Attacher is GameManagerBase))
+                if (t_Attacher is IGameLoopEvents t_Events && !(t_Attacher is GameManagerBase))
                 {
-                    i_Event((IGameLoopEvents)t_Attacher);
+                    i_Event(t_Events);
                 }
             }
         }
